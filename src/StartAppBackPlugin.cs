@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+
+public class StartAppBackPlugin : MonoBehaviour {
+	// Use this for initialization
+	void Start() {
+	}
+	// Update is called once per frame
+	void Update() {
+		// Escape is the Android back key, so releasing it quits the app.
+		if (Input.GetKeyUp(KeyCode.Escape)) {	
+			
+			if (Advertisement.IsReady())
+			{
+				Advertisement.Show();
+			}
+			exit();
+		}
+	}
+	
+	void  exit(){
+		Application.Quit();	
+		
+	}
+}
