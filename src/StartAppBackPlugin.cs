@@ -13,9 +13,13 @@ public class StartAppBackPlugin : MonoBehaviour {
 			
 			if (Advertisement.IsReady())
 			{
-				Advertisement.Show();
+				// Show returns before the advert plays, so the app quits once the advert has closed.
+				Advertisement.Show(new ShowOptions { resultCallback = result => exit() });
 			}
-			exit();
+			else
+			{
+				exit();
+			}
 		}
 	}
 	

@@ -12,5 +12,17 @@ namespace UnityEngine.Advertisements {
 		public static void Show() {
 			Console.WriteLine("advert shown");
 		}
+
+		// The stand-in's advert plays to its end within the call.
+		public static void Show(ShowOptions options) {
+			Show();
+			options.resultCallback(ShowResult.Finished);
+		}
 	}
+
+	public class ShowOptions {
+		public Action<ShowResult> resultCallback;
+	}
+
+	public enum ShowResult { Finished }
 }
